@@ -10,7 +10,6 @@ namespace ActiveWinamp
     [ComImport()]
     [CoClass(typeof(ApplicationClass))]
     [Guid("1C7F39AF-65C0-4C14-A392-6B4714705DC2")]
-    [ComSourceInterfaces("ActiveWinamp._IApplicationEvents\0\0")]
     [TypeLibType(((short)(2)))]
     public interface Application : IApplication, _IApplicationEvents_Event
     {

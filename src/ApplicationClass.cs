@@ -98,5 +98,9 @@ namespace ActiveWinamp
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(30)]
         public virtual extern int PostMsg([In] int msg, [In] int wParam, [In] long lParam);
+        public virtual extern event _IApplicationEvents_ChangedTrackEventHandler ChangedTrack;
+        public virtual extern event _IApplicationEvents_ChangedVolumeEventHandler ChangedVolume;
+        public virtual extern event _IApplicationEvents_ChangedStatusEventHandler ChangedStatus;
+        public virtual extern event _IApplicationEvents_PlaybackEOFEventHandler PlaybackEOF;
     }
 }

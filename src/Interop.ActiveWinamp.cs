@@ -204,16 +204,12 @@ namespace ActiveWinamp {
     /// These delegates carry no arguments because the matching event methods take none; a handler
     /// has to query the player itself for the new state.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _IApplicationEvents_ChangedStatusEventHandler();
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _IApplicationEvents_ChangedTrackEventHandler();
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _IApplicationEvents_ChangedVolumeEventHandler();
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _IApplicationEvents_PlaybackEOFEventHandler();
 }

@@ -281,5 +281,48 @@ namespace ActiveWinamp
 			// called here.
 			System.GC.SuppressFinalize(this);
 		}
+		// The events of _IApplicationEvents_Event, each through its add_ and remove_ method
+		event _IApplicationEvents_ChangedTrackEventHandler _IApplicationEvents_Event.ChangedTrack
+		{
+			add { add_ChangedTrack(value); }
+			remove { remove_ChangedTrack(value); }
+		}
+		event _IApplicationEvents_ChangedVolumeEventHandler _IApplicationEvents_Event.ChangedVolume
+		{
+			add { add_ChangedVolume(value); }
+			remove { remove_ChangedVolume(value); }
+		}
+		event _IApplicationEvents_ChangedStatusEventHandler _IApplicationEvents_Event.ChangedStatus
+		{
+			add { add_ChangedStatus(value); }
+			remove { remove_ChangedStatus(value); }
+		}
+		event _IApplicationEvents_PlaybackEOFEventHandler _IApplicationEvents_Event.PlaybackEOF
+		{
+			add { add_PlaybackEOF(value); }
+			remove { remove_PlaybackEOF(value); }
+		}
+		// Unadvises every sink left and releases the connection point
+		public void Finalize()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (_IApplicationEvents_SinkHelper tmp_SinkHelper in m_aEventSinkHelpers)
+					{
+						m_ConnectionPoint.Unadvise(tmp_SinkHelper.m_dwCookie);
+					}
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
 	}
 }
