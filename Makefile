@@ -17,3 +17,5 @@ run: build
 	mono example/bin/Debug/net48/Example.exe $(FILES)
 
 test: build
+	rm -f tests/bin/player.log
+	PLAYER_LOG=$(CURDIR)/tests/bin/player.log dotnet test tests
