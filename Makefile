@@ -10,7 +10,6 @@ $(STUB): stubs/player.c
 	gcc -shared -fPIC -Wall -o $@ $<
 
 build: $(STUB)
-	dotnet build src
 	dotnet build example
 
 run: build

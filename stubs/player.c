@@ -154,6 +154,18 @@ static int release(obj *self) { return --self->refs; }
 static int com_addref(void *p) { return ((int (*)(void *))(*(void ***)p)[1])(p); }
 static int com_release(void *p) { return ((int (*)(void *))(*(void ***)p)[2])(p); }
 
+/* Forgets the COM pointer kept under key, releasing it; -1 when none is kept. */
+static int list_drop(list *l, int key)
+{
+    int i = list_find(l, key);
+    if (i < 0)
+        return -1;
+    if (l->e[i].p)
+        com_release(l->e[i].p);
+    list_remove(l, i);
+    return 0;
+}
+
 static HRESULT qi(obj *self, const GUID *iid, void **out)
 {
     if (!memcmp(iid, &IID_Zero, sizeof(GUID)) || !memcmp(iid, &IID_IUnknown, sizeof(GUID)) ||
@@ -203,13 +215,8 @@ static HRESULT cp_advise(obj *self, void *sink, uint32_t *cookie)
 
 static HRESULT cp_unadvise(obj *self, uint32_t cookie)
 {
-    int i = list_find(&sinks, cookie);
     say("ConnectionPoint.Unadvise %u", cookie);
-    if (i < 0)
-        return CONNECT_E_NOCONNECTION;
-    com_release(sinks.e[i].p);
-    list_remove(&sinks, i);
-    return S_OK;
+    return list_drop(&sinks, cookie) < 0 ? CONNECT_E_NOCONNECTION : S_OK;
 }
 
 static void *cp_vtbl[] = {IUNKNOWN, (void *)notimpl, (void *)notimpl, (void *)cp_advise, (void *)cp_unadvise, (void *)notimpl};
@@ -437,14 +444,8 @@ static HRESULT app_settimeout(obj *self, int32_t timeout, void *callback, int32_
 
 static HRESULT app_canceltimer(obj *self, int32_t id)
 {
-    int i = list_find(&timers, id);
     say("Application.CancelTimer %d", id);
-    if (i < 0)
-        return E_INVALIDARG;
-    if (timers.e[i].p)
-        com_release(timers.e[i].p);
-    list_remove(&timers, i);
-    return S_OK;
+    return list_drop(&timers, id) < 0 ? E_INVALIDARG : S_OK;
 }
 
 static HRESULT app_inidirectory(obj *self, BSTR *result)
