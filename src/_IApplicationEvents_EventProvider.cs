@@ -61,7 +61,7 @@ namespace ActiveWinamp
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmp_Counter = m_aEventSinkHelpers.Count;
+				int tmp_Counter = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int tmp_Index = 0 ; tmp_Index < tmp_Counter ; tmp_Index++)
 				{
 					_IApplicationEvents_SinkHelper tmp_SinkHelper = (_IApplicationEvents_SinkHelper) (m_aEventSinkHelpers[tmp_Index]);
@@ -124,7 +124,7 @@ namespace ActiveWinamp
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmp_Counter = m_aEventSinkHelpers.Count;
+				int tmp_Counter = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int tmp_Index = 0 ; tmp_Index < tmp_Counter ; tmp_Index++)
 				{
 					_IApplicationEvents_SinkHelper tmp_SinkHelper = (_IApplicationEvents_SinkHelper) (m_aEventSinkHelpers[tmp_Index]);
@@ -181,7 +181,7 @@ namespace ActiveWinamp
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmp_Counter = m_aEventSinkHelpers.Count;
+				int tmp_Counter = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int tmp_Index = 0 ; tmp_Index < tmp_Counter ; tmp_Index++)
 				{
 					_IApplicationEvents_SinkHelper tmp_SinkHelper = (_IApplicationEvents_SinkHelper) (m_aEventSinkHelpers[tmp_Index]);
@@ -238,7 +238,7 @@ namespace ActiveWinamp
 			System.Threading.Monitor.Enter(this);
 			try
 			{
-				int tmp_Counter = m_aEventSinkHelpers.Count;
+				int tmp_Counter = m_aEventSinkHelpers == null ? 0 : m_aEventSinkHelpers.Count;
 				for (int tmp_Index = 0 ; tmp_Index < tmp_Counter ; tmp_Index++)
 				{
 					_IApplicationEvents_SinkHelper tmp_SinkHelper = (_IApplicationEvents_SinkHelper) (m_aEventSinkHelpers[tmp_Index]);

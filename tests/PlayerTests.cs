@@ -178,6 +178,11 @@ namespace Tests
             int twice = 0, other = 0, again = 0;
             _IApplicationEvents_ChangedStatusEventHandler addedTwice = () => twice++;
             _IApplicationEvents_ChangedStatusEventHandler left = () => other++;
+            // Removing a handler while none is subscribed does nothing.
+            events.ChangedTrack -= () => { };
+            events.ChangedVolume -= () => { };
+            events.ChangedStatus -= left;
+            events.PlaybackEOF -= () => { };
             events.ChangedStatus += addedTwice;
             events.ChangedStatus += addedTwice;
             events.ChangedStatus += left;
@@ -193,6 +198,7 @@ namespace Tests
             Assert.Equal(3, other);
 
             // The last remove releases the connection point; the next add subscribes again.
+            events.ChangedStatus -= left;
             events.ChangedStatus -= left;
             events.ChangedStatus += () => again++;
             app.Play();
