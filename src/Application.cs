@@ -10,7 +10,7 @@ namespace ActiveWinamp
     [ComImport()]
     [CoClass(typeof(ApplicationClass))]
     [Guid("1C7F39AF-65C0-4C14-A392-6B4714705DC2")]
-    [TypeLibType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public interface Application : IApplication, _IApplicationEvents_Event
     {
     }

@@ -10,8 +10,8 @@ namespace ActiveWinamp
     [ComImport()]
     [Guid("1C7F39AF-65C0-4C14-A392-6B4714705DC2")]
     [ComSourceInterfaces("ActiveWinamp._IApplicationEvents\0\0")]
-    [TypeLibType(((short)(2)))]
-    [ClassInterface(((short)(0)))]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [ClassInterface(ClassInterfaceType.None)]
     public class ApplicationClass : IApplication, Application, _IApplicationEvents_Event
     {
         /// <summary>

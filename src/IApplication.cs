@@ -4,12 +4,12 @@ using System.Runtime.CompilerServices;
 namespace ActiveWinamp
 {
     /// <summary>
-    /// TypeLibType 4288 is 0x10C0: dual, non-extensible and dispatchable. Vtable calls use slot
+    /// A dual interface: vtable calls use slot
     /// position, so never reorder or insert members.
     /// </summary>
     [ComImport()]
     [Guid("2EBD7857-B229-4247-9FAA-17C505410474")]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IApplication
     {
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -5,12 +5,12 @@ using System.Reflection;
 namespace ActiveWinamp
 {
     /// <summary>
-    /// Dual interface (4288). Member order fixes the vtable slots, so insert or reorder nothing.
+    /// Dual interface. Member order fixes the vtable slots, so insert or reorder nothing.
     /// </summary>
     [ComImport()]
     [Guid("E7B30607-7180-4E40-A5C7-AF9F7D1C30C7")]
     [DefaultMember("Name")]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMediaItem
     {
         [DispId(4)]

@@ -5,11 +5,11 @@ using System.Runtime.CompilerServices;
 namespace ActiveWinamp
 {
     /// <summary>
-    /// Dual interface (4288), so member order must stay as declared.
+    /// Dual interface, so member order must stay as declared.
     /// </summary>
     [ComImport()]
     [Guid("4033571A-3035-4B64-8A3A-E316691C972C")]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IMediaLibrary : IEnumerable
     {
         /// <summary>
@@ -25,11 +25,11 @@ namespace ActiveWinamp
         MediaItem GetItem([In, MarshalAs(UnmanagedType.BStr)] string Filename);
         /// <summary>
         /// DispId -4 is the enumerator member. The custom marshaler turns IEnumVARIANT into
-        /// IEnumerator so foreach works. TypeLibFunc 1 marks it restricted.
+        /// IEnumerator so foreach works.
         /// </summary>
         [DispId(-4)]
         [MethodImpl(MethodImplOptions.InternalCall)]
-        [TypeLibFunc((short)(1))]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
         [MethodImpl(MethodImplOptions.InternalCall)]

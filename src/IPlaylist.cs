@@ -5,11 +5,11 @@ using System.Runtime.CompilerServices;
 namespace ActiveWinamp
 {
     /// <summary>
-    /// Dual interface (4288). The vtable follows declaration order.
+    /// Dual interface. The vtable follows declaration order.
     /// </summary>
     [ComImport()]
     [Guid("83F2DBE6-FA22-4D6B-A281-0427D7AF490C")]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IPlaylist : IEnumerable
     {
         /// <summary>
@@ -18,7 +18,7 @@ namespace ActiveWinamp
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
-        [TypeLibFunc((short)(1))]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
         /// <summary>

@@ -5,7 +5,7 @@ namespace ActiveWinamp
 {
     [ComImport()]
     [Guid("1C95F212-3B28-4713-B6AB-35C422409D75")]
-    [TypeLibType(((short)(4288)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface ISiteManager
     {
         /// <summary>

@@ -5,7 +5,7 @@ namespace ActiveWinamp {
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("CF07CEDE-5BA9-414D-87C1-28737EDEE17D")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Reflection.DefaultMember("Name")]
     public class MediaItemClass : IMediaItem, MediaItem {
@@ -37,7 +37,7 @@ namespace ActiveWinamp {
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("9A01F0B7-47F9-41F6-93C4-1B2ED242DA4B")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class MediaLibraryClass : IMediaLibrary, MediaLibrary, System.Collections.IEnumerable {
         
@@ -61,7 +61,7 @@ namespace ActiveWinamp {
         /// </summary>
         [System.Runtime.InteropServices.DispId(-4)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        [System.Runtime.InteropServices.TypeLibFunc(((short)(1)))]
+        [System.Runtime.InteropServices.TypeLibFunc(System.Runtime.InteropServices.TypeLibFuncFlags.FRestricted)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
         
@@ -86,7 +86,7 @@ namespace ActiveWinamp {
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("5108E2F5-A7E8-4284-9555-9FA8C3994B9C")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class PlaylistClass : IPlaylist, Playlist, System.Collections.IEnumerable {
         
@@ -96,7 +96,7 @@ namespace ActiveWinamp {
         /// </summary>
         [System.Runtime.InteropServices.DispId(-4)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-        [System.Runtime.InteropServices.TypeLibFunc(((short)(1)))]
+        [System.Runtime.InteropServices.TypeLibFunc(System.Runtime.InteropServices.TypeLibFuncFlags.FRestricted)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
         
@@ -146,7 +146,7 @@ namespace ActiveWinamp {
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("89BBB22F-117F-4548-A2F8-FFDEBDF456D2")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(2)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)]
     [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class SiteManagerClass : ISiteManager, SiteManager {
         
@@ -168,7 +168,7 @@ namespace ActiveWinamp {
     /// </summary>
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("A1B0673A-2632-4FCA-8091-4CFD1F2A7710")]
-    [System.Runtime.InteropServices.TypeLibType(((short)(4096)))]
+    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IApplicationEvents {
         
