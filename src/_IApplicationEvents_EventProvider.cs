@@ -16,12 +16,10 @@ namespace ActiveWinamp
 		//function to init the variables
 		private void Init() 
 		{
-			System.Runtime.InteropServices.UCOMIConnectionPoint tmp_ConnectionPoint = null;
-			System.Guid tmp_guid = new System.Guid(new byte[] {(byte) 58, (byte) 103, (byte) 176, (byte) 161, (byte) 50, (byte) 38, (byte) 202, (byte) 79, (byte) 128, (byte) 145, (byte) 76, (byte) 253, (byte) 31, (byte) 42, (byte) 119, (byte) 16});
+			System.Guid tmp_guid = typeof(_IApplicationEvents).GUID;
 			// This looks up the connection point for the event interface identified by tmp_guid on
 			// the container passed to the constructor.
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out tmp_ConnectionPoint);
-			m_ConnectionPoint = tmp_ConnectionPoint;
+			m_ConnectionPointContainer.FindConnectionPoint(ref tmp_guid, out m_ConnectionPoint);
 			
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 	
@@ -42,11 +40,9 @@ namespace ActiveWinamp
 	
 				}
 				_IApplicationEvents_SinkHelper tmp_SinkHelper = new _IApplicationEvents_SinkHelper();
-				int tmp_Cookie = 0;
 				// Each handler gets its own sink advised separately. The cookie returned here is
 				// the only way Unadvise can later detach that exact sink.
-				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
-				tmp_SinkHelper.m_dwCookie = tmp_Cookie;
+				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_SinkHelper.m_dwCookie);
 				tmp_SinkHelper.m_PlaybackEOFDelegate = Value;
 				
 				m_aEventSinkHelpers.Add(tmp_SinkHelper);
@@ -107,9 +103,7 @@ namespace ActiveWinamp
 	
 				}
 				_IApplicationEvents_SinkHelper tmp_SinkHelper = new _IApplicationEvents_SinkHelper();
-				int tmp_Cookie = 0;
-				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
-				tmp_SinkHelper.m_dwCookie = tmp_Cookie;
+				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_SinkHelper.m_dwCookie);
 				tmp_SinkHelper.m_ChangedStatusDelegate = Value;
 				
 				m_aEventSinkHelpers.Add(tmp_SinkHelper);
@@ -164,9 +158,7 @@ namespace ActiveWinamp
 	
 				}
 				_IApplicationEvents_SinkHelper tmp_SinkHelper = new _IApplicationEvents_SinkHelper();
-				int tmp_Cookie = 0;
-				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
-				tmp_SinkHelper.m_dwCookie = tmp_Cookie;
+				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_SinkHelper.m_dwCookie);
 				tmp_SinkHelper.m_ChangedVolumeDelegate = Value;
 				
 				m_aEventSinkHelpers.Add(tmp_SinkHelper);
@@ -221,9 +213,7 @@ namespace ActiveWinamp
 	
 				}
 				_IApplicationEvents_SinkHelper tmp_SinkHelper = new _IApplicationEvents_SinkHelper();
-				int tmp_Cookie = 0;
-				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_Cookie);
-				tmp_SinkHelper.m_dwCookie = tmp_Cookie;
+				m_ConnectionPoint.Advise(tmp_SinkHelper, out tmp_SinkHelper.m_dwCookie);
 				tmp_SinkHelper.m_ChangedTrackDelegate = Value;
 				
 				m_aEventSinkHelpers.Add(tmp_SinkHelper);
