@@ -24,34 +24,30 @@ namespace ActiveWinamp
         /// </summary>
         public void PlaybackEOF()
         {
-            if ((null != m_PlaybackEOFDelegate))
+            if (m_PlaybackEOFDelegate != null)
             {
                 m_PlaybackEOFDelegate();
-                return;
             }
         }
         public void ChangedStatus()
         {
-            if ((null != m_ChangedStatusDelegate))
+            if (m_ChangedStatusDelegate != null)
             {
                 m_ChangedStatusDelegate();
-                return;
             }
         }
         public void ChangedVolume()
         {
-            if ((null != m_ChangedVolumeDelegate))
+            if (m_ChangedVolumeDelegate != null)
             {
                 m_ChangedVolumeDelegate();
-                return;
             }
         }
         public void ChangedTrack()
         {
-            if ((null != m_ChangedTrackDelegate))
+            if (m_ChangedTrackDelegate != null)
             {
                 m_ChangedTrackDelegate();
-                return;
             }
         }
         internal _IApplicationEvents_SinkHelper()
